@@ -95,7 +95,7 @@ namespace Xamarin.Google.Android.Play.Core.Tasks
 				id_onComplete_Lcom_google_android_play_core_tasks_Task_ = JNIEnv.GetMethodID (class_ref, "onComplete", "(Lcom/google/android/play/core/tasks/Task;)V");
 			JValue* __args = stackalloc JValue [1];
 			// A null task is passed to Java as a zero (null) reference.
-			__args [0] = new JValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+			__args [0] = new JValue (p0 == null ? IntPtr.Zero : p0.Handle);
 			JNIEnv.CallVoidMethod  (Handle, id_onComplete_Lcom_google_android_play_core_tasks_Task_, __args);
 		}
 

@@ -89,7 +89,7 @@ namespace Xamarin.Google.Android.Play.Core.Tasks
 				id_onFailure_Ljava_lang_Exception_ = JNIEnv.GetMethodID (class_ref, "onFailure", "(Ljava/lang/Exception;)V");
 			JValue* __args = stackalloc JValue [1];
 			// The exception's existing handle is passed directly, or zero when p0 is null.
-			__args [0] = new JValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+			__args [0] = new JValue (p0 == null ? IntPtr.Zero : p0.Handle);
 			JNIEnv.CallVoidMethod  (Handle, id_onFailure_Ljava_lang_Exception_, __args);
 		}
 

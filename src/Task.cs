@@ -341,7 +341,7 @@ namespace Xamarin.Google.Android.Play.Core.Tasks
 			const string __id = "()V";
 			// GetType() passes the most-derived managed type, so a subclass's Java counterpart is
 			// created rather than the base Task class.
-			var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), null);
+			var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), null);
 			// Binds the new reference to this peer and takes over the local reference.
 			// FinishCreateInstance receives this, so the handle has to be set before that call.
 			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
